@@ -1,0 +1,7 @@
+namespace VisualInsight
+{
+    public class User
+    {
+        public int userid;
+    }
+}
