@@ -66,6 +66,7 @@ public partial class service_UploadFiles : System.Web.UI.Page, IRequiresSessionS
     }
         catch (Exception)
         {
+            Response.Write(false);
         }
 }
 

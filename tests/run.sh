@@ -17,7 +17,7 @@ check "not XML" "$(post 'x<')" '<Response><Error>*</Error></Response>'
 check "request and answer logged" "$(grep -c -e '<SignIn><userid>7' -e '<Response><userid>7' tmp/server.log)" 2
 
 printf main > tmp/a.png
-check "upload without user" "$(upload -F hdnFolderName=)$(find $files -name a.png 2>/dev/null)" ''
+check "upload without user" "$(upload -F hdnFolderName=)$(find $files -name a.png 2>/dev/null)" False
 check "main image" "$(upload -b tmp/jar -F hdnFolderName=)$(cat $files/U7/PRO3/a.png)" Truemain
 printf detail > tmp/a.png
 check "detail image" "$(upload -b tmp/jar -F hdnFolderName=detail)$(cat $files/U7/PRO3/detail/a.png)" Truedetail
