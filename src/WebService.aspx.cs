@@ -7,10 +7,10 @@ public partial class service_WebService : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     { 
-        string strRequesetXml = System.Text.Encoding.UTF8.GetString(Request.BinaryRead(Request.ContentLength));
-        Omnificence.Trace.Logger.Log(strRequesetXml);
+        string strRequestXml = System.Text.Encoding.UTF8.GetString(Request.BinaryRead(Request.ContentLength));
+        Omnificence.Trace.Logger.Log(strRequestXml);
 
-        string strResultXml = ServiceManager.DoService(strRequesetXml, this);
+        string strResultXml = ServiceManager.DoService(strRequestXml, this);
         Omnificence.Trace.Logger.Log(strResultXml);
 
         Response.Write(strResultXml);
